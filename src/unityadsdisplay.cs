@@ -10,7 +10,7 @@ public class unityadsdisplay : MonoBehaviour
     {
         Advertisement.Initialize("UNITY_ADS_GAME_ID", true);
 
-        PlayerPrefs.SetInt("collectedcoins", PlayerPrefs.GetInt("collectedcoins") + 1000);
+        PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 1000);
         StartCoroutine(ShowAdWhenReady());
     }
     IEnumerator ShowAdWhenReady()

@@ -1,0 +1,6 @@
+// Stand-in for the NGUI label: it holds its text; nothing is drawn.
+using UnityEngine;
+
+public class UILabel : MonoBehaviour {
+	public string text = "";
+}
