@@ -1,0 +1,56 @@
+using System;
+using UnityEngine;
+
+// Plays the engine's part: the intro, then the main scene built in code, with a player's presses,
+// from the menus to a level completed. Each line is what the game shows at that step.
+public static class Program {
+	static Scenes.Main m;
+
+	static void Show (string step) {
+		var g = m?.game;
+		var panels = g == null ? new GameObject[0] : new[] { g.MainMenu, g.store, g.TaxiSelection, g.LevelSelection, g.Loading, g.RccCanvas, g.LevelComplete, g.LevelFailedUI };
+		var open = Array.FindAll (panels, p => p.activeSelf);
+		Console.WriteLine ($"== {step}: panel {string.Join ("+", Array.ConvertAll (open, p => p.name))}, level {Application.loadedLevelName}, "
+			+ $"TotalCoins {PlayerPrefs.GetInt ("TotalCoins")}, HighestLevel {PlayerPrefs.GetInt ("HighestLevel")}, "
+			+ $"passenger in car {m != null && m.passenger.transform.parent == m.taxi.transform}");
+	}
+
+	public static void Main () {
+		Scenes.BuildIntro ();
+		while (Application.loadedLevelName != "MainMenu") EngineHost.Step (0.1f);
+		Show ($"intro after {Time.time:F0} s");
+
+		EngineHost.Clear ();
+		m = Scenes.BuildMain ();
+		Application.LoadLevel ("MainMenu");
+		Scenes.Run (1);
+		Show ("main menu");
+		m.game.TaxiSelectionUI ();
+		Scenes.Run (1);
+		Show ("taxi selection");
+		m.game.LevelSelectionUI ();
+		Show ("level selection");
+		m.game.StartGame ();
+		Show ("start game");
+		Scenes.Run (5);
+		Show ("level loaded");
+
+		Scenes.DriveInto (m, new Vector3 (0, 0, 5), m.rearWheel, m.frontWheel);
+		Scenes.Run (1);
+		Show ("both wheels in the bay, moving");
+		Scenes.DriveInto (m, new Vector3 (), m.rearWheel, m.frontWheel);
+		Scenes.Run (5);
+		Show ("stopped in the bay, 5 s later");
+		while (m.passenger.transform.parent != m.taxi.transform) EngineHost.Step (0.1f);
+		Show ("passenger boarded");
+		Scenes.CloseDoor (m);
+		Scenes.Run (1);
+		Show ("door closed");
+
+		Scenes.DropOff (m);
+		Scenes.Run (5);
+		Show ("stopped at the drop-off, 5 s later");
+		while (!m.game.LevelComplete.activeSelf) EngineHost.Step (0.1f);
+		Show ("level complete");
+	}
+}
