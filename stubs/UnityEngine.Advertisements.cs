@@ -1,5 +1,5 @@
-// Stand-in for the Unity ads SDK (UnityEngine.Advertisements): no ad is served. It is ready once
-// initialized; a show is logged, and a rewarded one calls back Finished.
+// Stand-in for the Unity ads SDK (UnityEngine.Advertisements): no ad is served. It is ready from the
+// frame after Initialize; a show is logged, and a rewarded one calls back Finished.
 using System;
 
 namespace UnityEngine.Advertisements {
@@ -10,10 +10,10 @@ namespace UnityEngine.Advertisements {
 	}
 
 	public static class Advertisement {
-		static bool initialized;
+		static float? initialized;
 
-		public static void Initialize (string gameId, bool testMode) { initialized = true; }
-		public static bool IsReady () { return initialized; }
+		public static void Initialize (string gameId, bool testMode) { initialized = Time.time; }
+		public static bool IsReady () { return initialized < Time.time; }
 		public static void Show () { Show ("interstitial", null); }
 		public static void Show (string placementId, ShowOptions showOptions) {
 			Debug.Log ("Advertisement shown: " + placementId);
