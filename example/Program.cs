@@ -7,17 +7,14 @@ public static class Program {
 	static Scenes.Main m;
 
 	static void Show (string step) {
-		var g = m?.game;
-		var panels = g == null ? new GameObject[0] : new[] { g.MainMenu, g.store, g.TaxiSelection, g.LevelSelection, g.Loading, g.RccCanvas, g.LevelComplete, g.LevelFailedUI };
-		var open = Array.FindAll (panels, p => p.activeSelf);
-		Console.WriteLine ($"== {step}: panel {string.Join ("+", Array.ConvertAll (open, p => p.name))}, level {Application.loadedLevelName}, "
+		Console.WriteLine ($"== {step}: panel {(m == null ? "" : Scenes.OpenPanels (m.game))}, level {Application.loadedLevelName}, "
 			+ $"TotalCoins {PlayerPrefs.GetInt ("TotalCoins")}, HighestLevel {PlayerPrefs.GetInt ("HighestLevel")}, "
 			+ $"passenger in car {m != null && m.passenger.transform.parent == m.taxi.transform}");
 	}
 
 	public static void Main () {
 		Scenes.BuildIntro ();
-		while (Application.loadedLevelName != "MainMenu") EngineHost.Step (0.1f);
+		Scenes.Until (() => Application.loadedLevelName == "MainMenu");
 		Show ($"intro after {Time.time:F0} s");
 
 		EngineHost.Clear ();
@@ -41,7 +38,7 @@ public static class Program {
 		Scenes.DriveInto (m, new Vector3 (), m.rearWheel, m.frontWheel);
 		Scenes.Run (5);
 		Show ("stopped in the bay, 5 s later");
-		while (m.passenger.transform.parent != m.taxi.transform) EngineHost.Step (0.1f);
+		Scenes.Until (() => m.passenger.transform.parent == m.taxi.transform);
 		Show ("passenger boarded");
 		Scenes.CloseDoor (m);
 		Scenes.Run (1);
@@ -50,7 +47,7 @@ public static class Program {
 		Scenes.DropOff (m);
 		Scenes.Run (5);
 		Show ("stopped at the drop-off, 5 s later");
-		while (!m.game.LevelComplete.activeSelf) EngineHost.Step (0.1f);
+		Scenes.Until (() => m.game.LevelComplete.activeSelf);
 		Show ("level complete");
 	}
 }

@@ -15,6 +15,16 @@ public static class Scenes {
 		for (var t = 0f; t < seconds - 0.001f; t += frame) EngineHost.Step (frame);
 	}
 
+	public static bool Until (System.Func<bool> done, float seconds = 120) {
+		for (var t = 0f; !done () && t < seconds; t += 0.1f) EngineHost.Step (0.1f);
+		return done ();
+	}
+
+	public static string OpenPanels (GameControllerScript g) {
+		var panels = new[] { g.MainMenu, g.store, g.TaxiSelection, g.LevelSelection, g.Loading, g.RccCanvas, g.LevelComplete, g.LevelFailedUI };
+		return string.Join ("+", System.Array.ConvertAll (System.Array.FindAll (panels, p => p.activeSelf), p => p.name));
+	}
+
 	public static T Add<T> (string name, Transform parent = null) where T : Component, new() {
 		var go = new GameObject (name);
 		go.transform.parent = parent;
