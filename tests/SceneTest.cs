@@ -20,7 +20,7 @@ public abstract class SceneTest : IDisposable {
 
 	public void Dispose () { Console.SetOut (console); }
 
-	// What the scripts logged, and the objects Unity's Debug.Log and OpenURL wrote to.
+	// What Debug.Log and OpenURL wrote to the console during this test.
 	protected string Log => log.ToString ();
 
 	protected static void Step () { EngineHost.Step (0.1f); }
