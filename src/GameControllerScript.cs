@@ -35,7 +35,6 @@ public class GameControllerScript : MonoBehaviour {
     void Start () {
         AiCarsdisable();
         gcs = this;
-        PlayerPrefs.DeleteAll();
         MainMenuUI();
         PlayerPrefs.SetInt("Car1", 1);
     }

@@ -6,8 +6,10 @@ public class SoundSystem : MonoBehaviour
     public GameObject MusicOnslider,MusicOffSlider,SoundOnSlider,SoundoffSlider,BGM,AllSounds;
     private void Awake()
     {
-        PlayerPrefs.SetInt("MusicGame", 1);
-        PlayerPrefs.SetInt("SoundGame", 1);
+        if (!PlayerPrefs.HasKey("MusicGame"))
+            PlayerPrefs.SetInt("MusicGame", 1);
+        if (!PlayerPrefs.HasKey("SoundGame"))
+            PlayerPrefs.SetInt("SoundGame", 1);
     }
     // Start is called before the first frame update
     void Start()
@@ -38,8 +40,6 @@ public class SoundSystem : MonoBehaviour
             SoundOnSlider.SetActive(true);
             SoundoffSlider.SetActive(false);
         }
-        BGM.GetComponent<AudioSource>().volume = 1;
-        AllSounds.SetActive(true);
 
     }
     public void MusicOn()

@@ -59,7 +59,9 @@ public class MenuTests : SceneTest {
 
 	[Fact]
 	public void EachMenuButtonShowsItsPanelAloneWithItsMusic () {
+		PlayerPrefs.SetInt ("TotalCoins", 300);
 		var g = Main ().game;
+		Assert.Equal (300, PlayerPrefs.GetInt ("TotalCoins"));
 		var music = g.BGM.GetComponent<AudioSource> ();
 		Assert.Equal ("MainMenu", Scenes.OpenPanels (g));
 		Assert.Same (g.Mainmenumusic, music.clip);
@@ -79,10 +81,16 @@ public class MenuTests : SceneTest {
 
 	[Fact]
 	public void SettingsSwitchMusicAndSoundAndSaveThem () {
-		var s = Scenes.Add<SoundSystem> ("SoundSystem");
-		Scenes.Fill (s);
-		var music = s.BGM.AddComponent<AudioSource> ();
-		Step ();
+		SoundSystem Launch () {
+			var system = Scenes.Add<SoundSystem> ("SoundSystem");
+			Scenes.Fill (system);
+			system.BGM.AddComponent<AudioSource> ();
+			Step ();
+			return system;
+		}
+		var s = Launch ();
+		var music = s.BGM.GetComponent<AudioSource> ();
+		Assert.Equal (1, music.volume);
 		s.settingson ();
 		Assert.True (s.Soundsystem.activeSelf);
 		s.MusicOff ();
@@ -91,6 +99,12 @@ public class MenuTests : SceneTest {
 		Assert.False (s.AllSounds.activeSelf || s.MusicOffSlider.activeSelf || s.SoundoffSlider.activeSelf);
 		Assert.True (s.MusicOnslider.activeSelf && s.SoundOnSlider.activeSelf);
 		Assert.Equal (0, PlayerPrefs.GetInt ("MusicGame") + PlayerPrefs.GetInt ("SoundGame"));
+		EngineHost.Clear ();
+		s = Launch ();
+		music = s.BGM.GetComponent<AudioSource> ();
+		Assert.Equal (0, music.volume);
+		Assert.False (s.AllSounds.activeSelf || s.MusicOffSlider.activeSelf || s.SoundoffSlider.activeSelf);
+		Assert.True (s.MusicOnslider.activeSelf && s.SoundOnSlider.activeSelf);
 		s.MusicOn ();
 		s.SoundOn ();
 		Assert.Equal (1, music.volume);
