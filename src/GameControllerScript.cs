@@ -117,10 +117,10 @@ public class GameControllerScript : MonoBehaviour {
     }
     public void EnterCarAudio() {
         if (femalepass) {
-            audiosource.clip = femaleenterclips[Random.RandomRange(0, femaleenterclips.Length -1)];
+            audiosource.clip = femaleenterclips[Random.RandomRange(0, femaleenterclips.Length)];
         }
         else {
-            audiosource.clip = maleenterclips[Random.RandomRange(0, maleenterclips.Length-1)];
+            audiosource.clip = maleenterclips[Random.RandomRange(0, maleenterclips.Length)];
         }
         audiosource.Play();
     }
@@ -642,7 +642,7 @@ public class GameControllerScript : MonoBehaviour {
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.seldato.classiccardrive");
     }
     public void displaytext() {
-        Instantiate(Gameplaytexts[Random.Range(0, Gameplaytexts.Length -1)].gameObject);
+        Instantiate(Gameplaytexts[Random.Range(0, Gameplaytexts.Length)].gameObject);
     }
     public void ratedgame() {
         ratepopup.SetActive(false);

@@ -22,6 +22,9 @@ public class HelicopterScript : MonoBehaviour {
         if (Vector3.Distance(transform.position, Car.transform.position) > 10 && Vector3.Distance(transform.position, Car.transform.position) < 20) {
             GetComponent<AudioSource>().volume = 0.6f;
         }
+        if (Vector3.Distance(transform.position, Car.transform.position) > 20 && Vector3.Distance(transform.position, Car.transform.position) < 30) {
+            GetComponent<AudioSource>().volume = 0.4f;
+        }
         if (Vector3.Distance(transform.position, Car.transform.position) > 30 && Vector3.Distance(transform.position, Car.transform.position) < 40) {
             GetComponent<AudioSource>().volume = 0.2f;
         }

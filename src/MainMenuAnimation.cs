@@ -23,7 +23,6 @@ public class MainMenuAnimation : MonoBehaviour
     public void MenuStart()
     {
         audiosource.PlayOneShot(horn);
-        audiosource.PlayOneShot(horn);
         menu.SetActive(true);
 
     }

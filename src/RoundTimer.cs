@@ -37,7 +37,6 @@ public class RoundTimer : MonoBehaviour
 
             if (seconds == 0 && Minutes == 0)
             {
-                GameControllerScript.gcs.LevelFailed();
                 Invoke("UICall", 0.4f);
 
                 Timeup = true;

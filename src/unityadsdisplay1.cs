@@ -15,6 +15,7 @@ public class unityadsdisplay1 : MonoBehaviour
     public void Loadads()
     {
         Advertisement.Initialize("UNITY_ADS_REWARDED_GAME_ID", true);
+        StopAllCoroutines();
         StartCoroutine(ShowAdWhenReady());
     }
     IEnumerator ShowAdWhenReady()
