@@ -81,7 +81,6 @@ public static class Scenes {
 		doors.Taxi = m.taxinside = doors.gameObject;
 
 		var camera = Add<NewCameraMovement> ("MainMenuCamera");
-		camera.gameObject.AddComponent<Camera> ();
 		camera.speed = 1;
 		Fill (camera);
 

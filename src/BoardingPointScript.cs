@@ -14,7 +14,7 @@ public class BoardingPointScript : MonoBehaviour {
 	public void PassengerStart()
 	{
 		// Kinematic holds the car still while the passenger boards.
-		car.	gameObject.GetComponent<Rigidbody> ().isKinematic = true;
+		car.GetComponent<Rigidbody> ().isKinematic = true;
 		gameObject.SetActive(false);
 		InputControls.SetActive (false);
 		car.GetComponent<ScreamMeterScript> ().enabled = true;

@@ -13,7 +13,7 @@ public class DestinationScript : MonoBehaviour {
 			// Any z velocity under 0.1 counts as stopped, including reversing.
 			if (col.transform.root.GetComponent<Rigidbody>().velocity.z < 0.1f)
 			{
-				car.	gameObject.GetComponent<Rigidbody> ().isKinematic = true;
+				car.GetComponent<Rigidbody> ().isKinematic = true;
 				car .GetComponent< ScreamMeterScript>().enabled= false;
 				gameObject.SetActive(false);
 				Invoke ("RunTowardstarget", 5f);
@@ -24,7 +24,7 @@ public class DestinationScript : MonoBehaviour {
 	}
 	public void RunTowardstarget()
 	{
-		car.	gameObject.GetComponent<Rigidbody> ().isKinematic = false;
+		car.GetComponent<Rigidbody> ().isKinematic = false;
 		Invoke ("levelcomplete", 3f);
 		// 500 coins 5 seconds after stopping; the level finishes 3 seconds later.
 		PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")+500);

@@ -17,8 +17,8 @@ public class DestructionCar : MonoBehaviour {
 	{
 		RCC_CarControllerV3.damagevalue = 0;
 		RCC_CarControllerV3.stuntvalue = 0;
-		damagemeter.GetComponent<Image>().fillAmount  = RCC_CarControllerV3.damagevalue;
-		stuntmeter.GetComponent<Image>().fillAmount  = RCC_CarControllerV3.stuntvalue;
+		damagemeter.fillAmount  = RCC_CarControllerV3.damagevalue;
+		stuntmeter.fillAmount  = RCC_CarControllerV3.stuntvalue;
 	}
 
 	// Use this for initialization
@@ -79,7 +79,7 @@ public class DestructionCar : MonoBehaviour {
 		// were not already done.
 		if(RCC_CarControllerV3.damagevalue > 1)//full damage
 		{
-			damagemeter.GetComponent<Image>().fillAmount = 1;
+			damagemeter.fillAmount = 1;
 			if(fulldamage == false)
 			{
 				fulldamage = true;
@@ -94,7 +94,7 @@ public class DestructionCar : MonoBehaviour {
 		}
 		else
 		{
-			damagemeter.GetComponent<Image>().fillAmount  = RCC_CarControllerV3.damagevalue;
+			damagemeter.fillAmount  = RCC_CarControllerV3.damagevalue;
 		}
 
 
@@ -109,13 +109,13 @@ public class DestructionCar : MonoBehaviour {
 					GameControllerScript.gcs.LevelFinish ();
 				}
 			}
-			stuntmeter.GetComponent<Image>().fillAmount = 1;
+			stuntmeter.fillAmount = 1;
 			RCC_CarControllerV3.stuntvalue = 2f;
 
 		}
 		else
 		{
-			stuntmeter.GetComponent<Image>().fillAmount = RCC_CarControllerV3.stuntvalue;
+			stuntmeter.fillAmount = RCC_CarControllerV3.stuntvalue;
 
 		}
 	

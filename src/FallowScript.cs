@@ -55,7 +55,7 @@ public class FallowScript : MonoBehaviour
 				stop = true;
 				transform.parent = Car.transform;
 
-				GetComponent<FallowScript>().enabled = false;
+				enabled = false;
 				GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = false;
 
 			}
@@ -73,7 +73,7 @@ public class FallowScript : MonoBehaviour
 			}
 			else
 			{
-				GetComponent<FallowScript>().enabled = false;
+				enabled = false;
 				GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = false;
 				GetComponent<AudioSource>().enabled = false;
 			}

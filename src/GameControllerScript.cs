@@ -474,7 +474,7 @@ public class GameControllerScript : MonoBehaviour {
     public void Frontleftdoorfall() {
         Frontleftdoorenable();
         frontleftdoors[PlayerPrefs.GetInt("SelectedCar")].SetActive(false);
-        GameObject Door = Instantiate(frontleftdoors[PlayerPrefs.GetInt("SelectedCar")].gameObject, frontleftdoors[PlayerPrefs.GetInt("SelectedCar")].transform.position, frontleftdoors[PlayerPrefs.GetInt("SelectedCar")].transform.rotation);
+        GameObject Door = Instantiate(frontleftdoors[PlayerPrefs.GetInt("SelectedCar")], frontleftdoors[PlayerPrefs.GetInt("SelectedCar")].transform.position, frontleftdoors[PlayerPrefs.GetInt("SelectedCar")].transform.rotation);
         if (PlayerPrefs.GetInt("SelectedCar") == 0) {
             Door.transform.localScale = new Vector3(25, 45, 45);
         }
@@ -501,7 +501,7 @@ public class GameControllerScript : MonoBehaviour {
     public void Frontrightdoorfall() {
         Frontrightdoorenable();
         frontrightdoors[PlayerPrefs.GetInt("SelectedCar")].SetActive(false);
-        GameObject Door = Instantiate(frontrightdoors[PlayerPrefs.GetInt("SelectedCar")].gameObject, frontrightdoors[PlayerPrefs.GetInt("SelectedCar")].transform.position, frontrightdoors[PlayerPrefs.GetInt("SelectedCar")].transform.rotation);
+        GameObject Door = Instantiate(frontrightdoors[PlayerPrefs.GetInt("SelectedCar")], frontrightdoors[PlayerPrefs.GetInt("SelectedCar")].transform.position, frontrightdoors[PlayerPrefs.GetInt("SelectedCar")].transform.rotation);
         if (PlayerPrefs.GetInt("SelectedCar") == 0) {
             Door.transform.localScale = new Vector3(25, 45, 45);
         }
@@ -528,7 +528,7 @@ public class GameControllerScript : MonoBehaviour {
     public void rarerightdoorfall() {
         rarerightdoorenable();
         rarerightdoors[PlayerPrefs.GetInt("SelectedCar")].SetActive(false);
-        GameObject Door = Instantiate(rarerightdoors[PlayerPrefs.GetInt("SelectedCar")].gameObject, rarerightdoors[PlayerPrefs.GetInt("SelectedCar")].transform.position, rarerightdoors[PlayerPrefs.GetInt("SelectedCar")].transform.rotation);
+        GameObject Door = Instantiate(rarerightdoors[PlayerPrefs.GetInt("SelectedCar")], rarerightdoors[PlayerPrefs.GetInt("SelectedCar")].transform.position, rarerightdoors[PlayerPrefs.GetInt("SelectedCar")].transform.rotation);
         if (PlayerPrefs.GetInt("SelectedCar") == 0) {
             Door.transform.localScale = new Vector3(25, 45, 45);
         }
@@ -555,7 +555,7 @@ public class GameControllerScript : MonoBehaviour {
     public void rareleftdoorfall() {
         rareleftdoorenable();
         rareleftdoors[PlayerPrefs.GetInt("SelectedCar")].SetActive(false);
-        GameObject Door = Instantiate(rareleftdoors[PlayerPrefs.GetInt("SelectedCar")].gameObject, rareleftdoors[PlayerPrefs.GetInt("SelectedCar")].transform.position, rareleftdoors[PlayerPrefs.GetInt("SelectedCar")].transform.rotation);
+        GameObject Door = Instantiate(rareleftdoors[PlayerPrefs.GetInt("SelectedCar")], rareleftdoors[PlayerPrefs.GetInt("SelectedCar")].transform.position, rareleftdoors[PlayerPrefs.GetInt("SelectedCar")].transform.rotation);
         if (PlayerPrefs.GetInt("SelectedCar") == 0) {
             Door.transform.localScale = new Vector3(25, 45, 45);
         }
@@ -642,7 +642,7 @@ public class GameControllerScript : MonoBehaviour {
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.seldato.classiccardrive");
     }
     public void displaytext() {
-        Instantiate(Gameplaytexts[Random.Range(0, Gameplaytexts.Length)].gameObject);
+        Instantiate(Gameplaytexts[Random.Range(0, Gameplaytexts.Length)]);
     }
     public void ratedgame() {
         ratepopup.SetActive(false);

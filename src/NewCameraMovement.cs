@@ -22,7 +22,7 @@ public class NewCameraMovement : MonoBehaviour
         driftcar1.SetActive(false);
         driftcar2.SetActive(false);
         Menu.SetActive(false);
-        GetComponent<Camera>().transform.position = point1.transform.position;
+        transform.position = point1.transform.position;
         transform.rotation = point1.transform.rotation;
         astate = animstate.move1;
         Invoke("firstmove", 2f);

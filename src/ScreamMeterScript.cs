@@ -31,7 +31,7 @@ public class ScreamMeterScript : MonoBehaviour
         sixclip = false;
         sevenclip = false;
         RCC_CarControllerV3.damagevalue = 0;
-        scaremeter.GetComponent<Image>().fillAmount = RCC_CarControllerV3.damagevalue;
+        scaremeter.fillAmount = RCC_CarControllerV3.damagevalue;
     }
     // Start is called before the first frame update
     void Start()
@@ -233,12 +233,12 @@ public class ScreamMeterScript : MonoBehaviour
         }
         if (RCC_CarControllerV3.damagevalue > 1)
         {
-            scaremeter.GetComponent<Image>().fillAmount = 1;
+            scaremeter.fillAmount = 1;
 
         }
         else
         {
-            scaremeter.GetComponent<Image>().fillAmount = RCC_CarControllerV3.damagevalue;
+            scaremeter.fillAmount = RCC_CarControllerV3.damagevalue;
 
         }
 

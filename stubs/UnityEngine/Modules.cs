@@ -99,8 +99,6 @@ namespace UnityEngine {
 		public void Play (string stateName) { currentState = stateName; }
 	}
 
-	public class Camera : Behaviour { }
-
 	public class Material : Object {
 		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2> ();
 		public void SetTextureOffset (string name, Vector2 value) { offsets[name] = value; }
