@@ -139,7 +139,7 @@ public class GameControllerScript : MonoBehaviour {
         roundtimer.GetComponent<RoundTimer>().seconds = 60.0f;
         roundtimer.GetComponent<RoundTimer>().Minutes = 1.0f;
         roundtimer.GetComponent<RoundTimer>().Timeup = false;
-        Taxi.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+        Taxi.GetComponent<Rigidbody>().velocity = Vector3.zero;
         Taxinside.GetComponent<Animator>().Play("Taxidoorclose");
         Taxinside.GetComponent<Animator>().Play("BackLeftDoorClose");
         entered = false;

@@ -21,14 +21,14 @@ public class LevelFailed : MonoBehaviour {
          
             colliders[1].enabled = false;
             GameControllerScript.gcs.RccCanvas.SetActive(false);
-            car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+            car.GetComponent<Rigidbody>().velocity = Vector3.zero;
             Invoke("RunTowardstarget",5);
         }
     }
     public void RunTowardstarget() {
         car.GetComponent<Rigidbody>().isKinematic = false;
       
-        car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+        car.GetComponent<Rigidbody>().velocity = Vector3.zero;
         GameControllerScript.gcs.LevelFailed();
     }
 }
