@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class DestructionCar : MonoBehaviour {
 	public Image stuntmeter;
 	public Image damagemeter;
-	public static DestructionCar sms1;
+	public static DestructionCar dc;
 	public bool frontleftfall =false;
 	public bool frontrightfall =false;
 	public bool backrightfall =false;
@@ -24,7 +24,7 @@ public class DestructionCar : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Static handle to the car; if several instances exist, the last to start wins.
-		sms1 = this;
+		dc = this;
 
 	}
 	

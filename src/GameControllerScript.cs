@@ -126,7 +126,7 @@ public class GameControllerScript : MonoBehaviour {
     }
     public void ResetGamplay() {
         Borders.SetActive(true);
-        DestructionCar.sms1.fulldamage=DestructionCar.sms1.stuntdone=DestructionCar.sms1.frontleftfall= DestructionCar.sms1.frontrightfall= DestructionCar.sms1.backrightfall=DestructionCar.sms1.backleftfall= false;
+        DestructionCar.dc.fulldamage=DestructionCar.dc.stuntdone=DestructionCar.dc.frontleftfall= DestructionCar.dc.frontrightfall= DestructionCar.dc.backrightfall=DestructionCar.dc.backleftfall= false;
         Frontleftdoorenable();
         Frontrightdoorenable();
         rarerightdoorenable();
@@ -284,8 +284,8 @@ public class GameControllerScript : MonoBehaviour {
         Loading.SetActive(false);
         AiCarsdisable();
         Borders.SetActive(true);
-        GameObject[] displaycardetails = GameObject.FindGameObjectsWithTag("Cardisplay");
-        foreach (GameObject ob in displaycardetails) {
+        GameObject[] displayedcars = GameObject.FindGameObjectsWithTag("Cardisplay");
+        foreach (GameObject ob in displayedcars) {
             Destroy(ob);
         }
         BGM.SetActive(true);
@@ -378,8 +378,8 @@ public class GameControllerScript : MonoBehaviour {
         }
         displaycardetails[carselect].SetActive(true);
 
-        GameObject[] displaycardetails2 = GameObject.FindGameObjectsWithTag("Cardisplay");
-        foreach (GameObject ob in displaycardetails2) {
+        GameObject[] displayedcars = GameObject.FindGameObjectsWithTag("Cardisplay");
+        foreach (GameObject ob in displayedcars) {
             Destroy(ob);
         }
         if (carselect == 0) {
