@@ -35,7 +35,7 @@ public static class Program {
 		Scenes.DriveInto (m, new Vector3 (0, 0, 5), m.rearWheel, m.frontWheel);
 		Scenes.Run (1);
 		Show ("both wheels in the bay, moving");
-		Scenes.DriveInto (m, new Vector3 (), m.rearWheel, m.frontWheel);
+		Scenes.DriveInto (m, Vector3.zero, m.rearWheel, m.frontWheel);
 		Scenes.Run (5);
 		Show ("stopped in the bay, 5 s later");
 		Scenes.Until (() => m.passenger.transform.parent == m.taxi.transform);

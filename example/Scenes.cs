@@ -145,7 +145,7 @@ public static class Scenes {
 
 	public static void DropOff (Main m) {
 		m.taxi.transform.position = m.destination.transform.position;
-		m.taxi.GetComponent<Rigidbody> ().velocity = new Vector3 ();
+		m.taxi.GetComponent<Rigidbody> ().velocity = Vector3.zero;
 		m.destination.SendMessage ("OnTriggerStay", m.collider.GetComponent<Collider> ());
 	}
 }

@@ -47,7 +47,7 @@ public class LevelTests : SceneTest {
 	[Fact]
 	public void BothWheelsStoppedInTheBayBoardThePassenger () {
 		var m = Level ();
-		Scenes.DriveInto (m, new Vector3 (), m.rearWheel, m.frontWheel);
+		Scenes.DriveInto (m, Vector3.zero, m.rearWheel, m.frontWheel);
 		Assert.True (m.taxi.GetComponent<Rigidbody> ().isKinematic);
 		Assert.True (m.taxi.GetComponent<ScreamMeterScript> ().enabled);
 		Assert.False (m.boarding.activeSelf || m.game.RccCanvas.activeSelf);
@@ -65,7 +65,7 @@ public class LevelTests : SceneTest {
 	public void NoBoardingWithOneWheelInTheBayOrAMovingCar (bool bothWheelsMoving) {
 		var m = Level ();
 		if (bothWheelsMoving) Scenes.DriveInto (m, new Vector3 (0, 0, 2), m.rearWheel, m.frontWheel);
-		else Scenes.DriveInto (m, new Vector3 (), m.frontWheel);
+		else Scenes.DriveInto (m, Vector3.zero, m.frontWheel);
 		Scenes.Run (6);
 		Assert.True (m.boarding.activeSelf);
 		Assert.False (m.destination.activeSelf);

@@ -42,7 +42,7 @@ public abstract class SceneTest : IDisposable {
 
 	protected static Scenes.Main Boarded () {
 		var m = Level ();
-		Scenes.DriveInto (m, new Vector3 (), m.rearWheel, m.frontWheel);
+		Scenes.DriveInto (m, Vector3.zero, m.rearWheel, m.frontWheel);
 		Assert.True (Scenes.Until (() => m.passenger.transform.parent == m.taxi.transform, 15));
 		return m;
 	}

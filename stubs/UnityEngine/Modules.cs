@@ -65,7 +65,7 @@ namespace UnityEngine {
 		// The nearest enabled collider of an active object that the ray enters.
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo) {
 			hitInfo = default;
-			var unit = direction * (1f / Vector3.Distance (direction, new Vector3 ()));
+			var unit = direction * (1f / Vector3.Distance (direction, Vector3.zero));
 			var hit = false;
 			foreach (var o in EngineHost.objects) {
 				if (!o.activeInHierarchy) continue;
